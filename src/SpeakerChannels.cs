@@ -41,13 +41,13 @@ namespace Contract.Audio.SpeakerChannelsLib
         }
 
         /// <summary>
-        /// Takes the other instance's GenericFeature and list by reference rather than copying
-        /// them, so changes through either instance show in both.
+        /// Copies the other instance's GenericFeature and channels, so the two share nothing that
+        /// can change.
         /// </summary>
         public SpeakerChannels(SpeakerChannels other)
         {
-            GenericFeature = other.GenericFeature;
-            SpeakerChannelList = other.SpeakerChannelList;
+            GenericFeature = other.GenericFeature.Copy();
+            SpeakerChannelList = other.SpeakerChannelList.Select(channel => new SpeakerChannel(channel)).ToList();
         }
 
         #region ICloneable
@@ -72,10 +72,10 @@ namespace Contract.Audio.SpeakerChannelsLib
             {
                 var hash = 19 * 87;
                 // Feature is read from GenericFeature, so it is hashed alongside it; the list adds
-                // its reference hash, since List<T> does not override GetHashCode.
+                // its channels' hashes in order.
                 hash = hash + ((object)Feature).GetHashCode();
                 hash = hash * 87 + ((object)GenericFeature).GetHashCode();
-                hash = hash * 87 + SpeakerChannelList.GetHashCode();
+                hash = SpeakerChannelList.Aggregate(hash, (sum, channel) => sum * 87 + channel.GetHashCode());
                 return hash;
             }
         }
@@ -97,11 +97,10 @@ namespace Contract.Audio.SpeakerChannelsLib
 
         public bool Equals(SpeakerChannels other)
         {
-            // List<T>.Equals compares references, so two instances holding equal channels in
-            // separate lists are not equal.
+            // The lists are compared channel by channel, in order.
             return other != null && Feature.Equals(other.Feature) 
                 && GenericFeature.Equals(other.GenericFeature)
-                && SpeakerChannelList.Equals(other.SpeakerChannelList);
+                && SpeakerChannelList.SequenceEqual(other.SpeakerChannelList);
         }
 
         #region IFeature
