@@ -73,8 +73,8 @@ namespace Contract.Audio.SpeakerChannelsLib
                 var hash = 19 * 87;
                 // Feature is read from GenericFeature, so it is hashed alongside it; the list adds
                 // its channels' hashes in order.
-                hash = hash + ((object)Feature).GetHashCode();
-                hash = hash * 87 + ((object)GenericFeature).GetHashCode();
+                hash = hash + Feature.GetHashCode();
+                hash = hash * 87 + GenericFeature.GetHashCode();
                 hash = SpeakerChannelList.Aggregate(hash, (sum, channel) => sum * 87 + channel.GetHashCode());
                 return hash;
             }
