@@ -121,7 +121,7 @@ namespace Contract.Audio.SpeakerChannelsLib
         {
             // Each channel prints its ID and Value on separate lines, one channel after another
             // after the "Channels: " label.
-            var speakerString = string.Join<SpeakerChannel>(Environment.NewLine, SpeakerChannelList.ToArray());
+            var speakerString = string.Join(Environment.NewLine, SpeakerChannelList);
             return GenericFeature +
                     Environment.NewLine +
                     "Channels: "+ speakerString;
